@@ -71,11 +71,11 @@ public class SaveLoadScript : MonoBehaviour
         fs.Write(info, 0, info.Length);
     }
 
-    private static void RemoveSave(string fs)
+    private static void RemoveSave(string path)
     {
-        if(File.Exists(fs))
+        if(File.Exists(path))
         {
-            File.Delete(fs);
+            File.Delete(path);
         }
     }
 }
