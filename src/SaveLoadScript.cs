@@ -56,11 +56,9 @@ public class SaveLoadScript : MonoBehaviour
         if (File.Exists(filePath + "/" + fileName + fileFormat)) //if there is a save
         {
             CubeLoad.SetActive(true);
-            CubeLoad.SetActive(true);
         }
         else
         {
-            CubeLoad.SetActive(false);
             CubeLoad.SetActive(false);
         }
     }
